@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class RandomFruitGenerator : MonoBehaviour
+{
+    [SerializeField]
+    private GameObject _fruitPrefab;
+
+    private float _waitFor = 2f;
+    private float r1 = -7.2f;
+    private float r2 = 8.2f;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Instantiate(_fruitPrefab, new Vector2(0, 3.7f), Quaternion.identity);
+        StartCoroutine(_generate(_waitFor));
+    } // Start()
+
+    IEnumerator _generate(float time)
+    {
+        // The first fruit is placed by Start, so the loop waits one interval before spawning more.
+        yield return new WaitForSeconds(time);
+
+        while(true)
+        {
+            Vector2 spawnRandomFruit = new Vector2(Random.Range(r1, r2), Random.Range(2.2f, 4f));
+            Instantiate(_fruitPrefab, spawnRandomFruit, Quaternion.identity);
+
+
+            // Checked after each spawn, so the faster pace starts above ten points, for example at
+            // score 11, and never reverts.
+            if (Movements.score > 10)
+            {
+                _waitFor = 1.4f;
+                Movements._sideWayForce = 40f;
+            }
+
+
+            yield return new WaitForSeconds(_waitFor);
+        }
+    } // _generate
+
+} // RandomFruitGenerator
