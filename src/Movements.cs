@@ -15,7 +15,7 @@ public class Movements : MonoBehaviour
     public GameObject basket;
 
     /// <summary>
-    /// Static, so it is not reset to zero when the scene is reloaded by a restart.
+    /// Static, so it outlives a scene load; RestartGame resets it.
     /// </summary>
     public static int score = 0;
     [SerializeField]
@@ -88,6 +88,8 @@ public class Movements : MonoBehaviour
         SceneManager.LoadScene("1Lev1");
         Time.timeScale = 1f;
         _GamePaused = false;
+        score = 0;
+        _sideWayForce = 34f;
     }
 
     public void ExitGame()

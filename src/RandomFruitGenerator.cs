@@ -31,7 +31,7 @@ public class RandomFruitGenerator : MonoBehaviour
 
 
             // Checked after each spawn, so the faster pace starts above ten points, for example at
-            // score 11, and never reverts.
+            // score 11.
             if (Movements.score > 10)
             {
                 _waitFor = 1.4f;

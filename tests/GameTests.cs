@@ -56,6 +56,6 @@ public class GameTests
         Assert.Equal(lines[1], lines[2]);
         Assert.NotEqual(lines[0], lines[3]);
         Assert.Equal(lines[0], lines[5]);
-        Assert.Equal((1f, 5, "Escape"), (Time.timeScale, Movements.score, Console.In.ReadLine()));
+        Assert.Equal((1f, 0, "Escape"), (Time.timeScale, Movements.score, Console.In.ReadLine()));
     }
 }
