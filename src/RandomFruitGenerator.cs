@@ -8,8 +8,8 @@ public class RandomFruitGenerator : MonoBehaviour
     private GameObject _fruitPrefab;
 
     private float _waitFor = 2f;
-    private float r1 = -7.2f;
-    private float r2 = 8.2f;
+    private float _minX = -7.2f;
+    private float _maxX = 8.2f;
 
 
     // Start is called before the first frame update
@@ -26,7 +26,7 @@ public class RandomFruitGenerator : MonoBehaviour
 
         while(true)
         {
-            Vector2 spawnRandomFruit = new Vector2(Random.Range(r1, r2), Random.Range(2.2f, 4f));
+            Vector2 spawnRandomFruit = new Vector2(Random.Range(_minX, _maxX), Random.Range(2.2f, 4f));
             Instantiate(_fruitPrefab, spawnRandomFruit, Quaternion.identity);
 
 
