@@ -26,8 +26,8 @@ public class RandomFruitGenerator : MonoBehaviour
 
         while(true)
         {
-            Vector2 spawnRandomFruit = new Vector2(Random.Range(_minX, _maxX), Random.Range(2.2f, 4f));
-            Instantiate(_fruitPrefab, spawnRandomFruit, Quaternion.identity);
+            Vector2 spawnPosition = new Vector2(Random.Range(_minX, _maxX), Random.Range(2.2f, 4f));
+            Instantiate(_fruitPrefab, spawnPosition, Quaternion.identity);
 
 
             // Checked after each spawn, so the faster pace starts above ten points, for example at
