@@ -21,7 +21,7 @@ public class catched : MonoBehaviour
             
             Destroy(gameObject);
             Movements.score += 1;
-            countText.SetText((Movements.score).ToString());
+            countText.SetText(Movements.score.ToString());
         } // other.name == "Basket"
 
         if(other.name == "Bottom")
